@@ -1,0 +1,12 @@
+namespace NorvoTia.ViewModels
+{
+    /// <summary>
+    /// Adds no members of its own; any page behaviour comes from BaseWebViewViewModel.
+    /// </summary>
+    public class BusMapWebViewPageViewModel : BaseWebViewViewModel
+    {
+        public BusMapWebViewPageViewModel()
+        {
+        }
+    }
+}

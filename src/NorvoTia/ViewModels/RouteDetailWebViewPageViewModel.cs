@@ -1,0 +1,19 @@
+using NorvoTia.Models;
+
+namespace NorvoTia.ViewModels
+{
+    public class RouteDetailWebViewPageViewModel : BaseViewModel
+    {
+        public RouteListItem Route;
+        public string RouteUrl;
+        /// <summary>
+        /// A null route leaves Title, Route and RouteUrl all null rather than throwing.
+        /// </summary>
+        public RouteDetailWebViewPageViewModel(RouteListItem route = null)
+        {
+            Title = route?.RouteTitle;
+            Route = route;
+            RouteUrl = route?.RouteUrl;
+        }
+    }
+}
