@@ -20,7 +20,7 @@ namespace NorvoTia.Services
     public class GraphRouteDataStore : IDataStore<RouteListItem>
     {
         readonly HttpClient _httpClient;
-        readonly string graphUrl = "https://app.transit.example/graphql";
+        readonly string graphUrl = Environment.GetEnvironmentVariable("NORVOTIA_GRAPH_URL") ?? "https://app.transit.example/graphql";
         readonly string currentRoutesQuery = "{\"query\":\"{routes {allCurrentRoutes {routeId, busId, routeColor, routeUrl, routeDescription, routeTitle\\n  }}}\",\"variables\":{}}";
 
         public GraphRouteDataStore()

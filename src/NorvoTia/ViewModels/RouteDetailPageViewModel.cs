@@ -7,12 +7,13 @@ namespace NorvoTia.ViewModels
         public RouteListItem Route;
         public string RouteUrl;
         /// <summary>
-        /// A null route leaves both Title and Route null; RouteUrl is never set here.
+        /// A null route leaves Title, Route and RouteUrl all null rather than throwing.
         /// </summary>
         public RouteDetailPageViewModel(RouteListItem route = null)
         {
             Title = route?.RouteTitle;
             Route = route;
+            RouteUrl = route?.RouteUrl;
         }
     }
 }

@@ -3,7 +3,6 @@ using System.Collections.ObjectModel;
 using System.Threading.Tasks;
 
 using NorvoTia.Models;
-using NorvoTia.Views;
 
 using Microsoft.AppCenter.Crashes;
 using Xamarin.Forms;

@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+using System.Threading.Tasks;
+
+namespace NorvoTia.Core
+{
+    public interface IDataStore<T>
+    {
+        Task<IEnumerable<T>> GetItemsAsync(bool forceRefresh = false);
+    }
+}
