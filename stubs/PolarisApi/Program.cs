@@ -13,16 +13,6 @@ using Microsoft.AspNetCore.Http;
 
 namespace PolarisApi
 {
-    public class Route
-    {
-        public string routeId { get; set; }
-        public string busId { get; set; }
-        public string routeColor { get; set; }
-        public string routeUrl { get; set; }
-        public string routeDescription { get; set; }
-        public string routeTitle { get; set; }
-    }
-
     public static class Program
     {
         public static void Main(string[] args) => Build(args).Run();
@@ -32,7 +22,7 @@ namespace PolarisApi
         /// </summary>
         public static WebApplication Build(string[] args)
         {
-            var routes = JsonSerializer.Deserialize<List<Route>>(File.ReadAllText(args[0]));
+            var routes = JsonSerializer.Deserialize<List<AllCurrentRoute>>(File.ReadAllText(args[0]));
             var schema = Schema.For(@"
                 type Query { routes: Routes }
                 type Routes { allCurrentRoutes: [Route] }
