@@ -11,13 +11,13 @@ namespace NorvoTia.Pages
 
         public RouteDetailPage(RouteDetailPageViewModel viewModel)
         {
-            // InitializeComponent creates the RouteUrl web view, so it must run before Source is
+            // InitializeComponent creates the RouteView web view, so it must run before Source is
             // assigned below.
             InitializeComponent();
             BindingContext = ViewModel = viewModel;
 
             // Loads the view model's address at construction, alongside the XAML Source binding.
-            RouteUrl.Source = viewModel.RouteUrl;
+            RouteView.Source = viewModel.RouteUrl;
         }
     }
 }

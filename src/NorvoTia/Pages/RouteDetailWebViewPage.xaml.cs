@@ -11,14 +11,14 @@ namespace NorvoTia.Pages
 
         public RouteDetailWebViewPage(RouteDetailWebViewPageViewModel viewModel)
         {
-            // InitializeComponent creates the named RouteUrl web view; assigning Source before
+            // InitializeComponent creates the named RouteView web view; assigning Source before
             // this call would fail.
             InitializeComponent();
             BindingContext = ViewModel = viewModel;
 
             // Sets the address once from the view model at construction, next to the XAML Source
             // binding.
-            RouteUrl.Source = viewModel.RouteUrl;
+            RouteView.Source = viewModel.RouteUrl;
         }
     }
 }
