@@ -51,12 +51,12 @@ namespace NorvoTia.Services
                     return Barrel.Current.Get<List<RouteListItem>>("Routes");
                 }
 
-                var routes = await _httpClient.PostAsync(graphUrl, content);
+                var response = await _httpClient.PostAsync(graphUrl, content);
                 // A non-success status leaves the cache untouched and returns an empty list, so a
                 // later call tries again.
-                if (routes.IsSuccessStatusCode)
+                if (response.IsSuccessStatusCode)
                 {
-                    var contents = JsonConvert.DeserializeObject<GraphQLResponseObject>(await routes.Content.ReadAsStringAsync());
+                    var contents = JsonConvert.DeserializeObject<GraphQLResponseObject>(await response.Content.ReadAsStringAsync());
                     // A response with a null data or Routes throws here; the catch then returns
                     // the empty list.
                     routeList = contents.data.Routes.allCurrentRoutes;
